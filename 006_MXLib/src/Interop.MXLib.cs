@@ -1,0 +1,251 @@
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace MXLib
+{
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _IMXEvents_SinkHelper : _IMXEvents
+    {
+        public _IMXEvents_ResponseEventHandler m_ResponseDelegate;
+
+        public _IMXEvents_ErrorEventHandler m_ErrorDelegate;
+
+        public int m_dwCookie;
+
+        public void Response(ref short a, ref string b, ref string c, ref short d, ref int e, ref short f, ref string g)
+        {
+            if (m_ResponseDelegate != null)
+            {
+                m_ResponseDelegate(ref a, ref b, ref c, ref d, ref e, ref f, ref g);
+                return;
+            }
+            return;
+        }
+
+        public void Error(ref short a, ref string b)
+        {
+            if (m_ErrorDelegate != null)
+            {
+                m_ErrorDelegate(ref a, ref b);
+                return;
+            }
+            return;
+        }
+
+        internal _IMXEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+            m_ResponseDelegate = null;
+            m_ErrorDelegate = null;
+            return;
+        }
+    }
+
+    sealed class _IMXEvents_EventProvider : _IMXEvents_Event, System.IDisposable
+    {
+        UCOMIConnectionPointContainer m_ConnectionPointContainer;
+
+        System.Collections.ArrayList m_aEventSinkHelpers;
+
+        UCOMIConnectionPoint m_ConnectionPoint;
+        void Init()
+        {
+            UCOMIConnectionPoint connectionPoint = null;
+            System.Guid eventsIid = new System.Guid(new System.Byte[16]
+                            {
+                                (byte) 146, (byte) 114, (byte) 51, (byte) 83, (byte) 137,
+                                (byte) 247, (byte) 206, (byte) 17, (byte) 134, (byte) 248, (byte) 0, (byte) 32,
+                                (byte) 175, (byte) 216, (byte) 198, (byte) 219
+                            });
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
+            m_aEventSinkHelpers = new System.Collections.ArrayList();
+            return;
+        }
+
+        public event _IMXEvents_ResponseEventHandler Response
+        {
+            add
+            {
+                System.Threading.Monitor.Enter(this);
+                try
+                {
+                    if (m_ConnectionPoint == null)
+                    {
+                        Init();
+                    }
+                    _IMXEvents_SinkHelper sinkHelper = new _IMXEvents_SinkHelper();
+                    int cookie = 0;
+                    m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ResponseDelegate = value;
+                    m_aEventSinkHelpers.Add(sinkHelper);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+            remove
+            {
+                System.Threading.Monitor.Enter(this);
+                try
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
+                    {
+                        do
+                        {
+                            _IMXEvents_SinkHelper sinkHelper = (_IMXEvents_SinkHelper)
+                                m_aEventSinkHelpers[index];
+                            if (sinkHelper.m_ResponseDelegate != null &&
+                                sinkHelper.m_ResponseDelegate.Equals(value))
+                            {
+                                m_aEventSinkHelpers.RemoveAt(index);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if (count <= 1)
+                                {
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(
+                                        m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                            ++index;
+                        }
+                        while (index < count);
+                    }
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+        }
+
+        public event _IMXEvents_ErrorEventHandler Error
+        {
+            add
+            {
+                System.Threading.Monitor.Enter(this);
+                try
+                {
+                    if (m_ConnectionPoint == null)
+                    {
+                        Init();
+                    }
+                    _IMXEvents_SinkHelper sinkHelper = new _IMXEvents_SinkHelper();
+                    int cookie = 0;
+                    m_ConnectionPoint.Advise(sinkHelper, out cookie);
+                    sinkHelper.m_dwCookie = cookie;
+                    sinkHelper.m_ErrorDelegate = value;
+                    m_aEventSinkHelpers.Add(sinkHelper);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+            remove
+            {
+                System.Threading.Monitor.Enter(this);
+                try
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    int index = 0;
+                    if (0 < count)
+                    {
+                        do
+                        {
+                            _IMXEvents_SinkHelper sinkHelper = (_IMXEvents_SinkHelper)
+                                m_aEventSinkHelpers[index];
+                            if (sinkHelper.m_ErrorDelegate != null && sinkHelper.m_ErrorDelegate.Equals(value))
+                            {
+                                m_aEventSinkHelpers.RemoveAt(index);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if (count <= 1)
+                                {
+                                    System.Runtime.InteropServices.Marshal.ReleaseComObject(
+                                        m_ConnectionPoint);
+                                    m_ConnectionPoint = null;
+                                    m_aEventSinkHelpers = null;
+                                }
+                                break;
+                            }
+                            ++index;
+                        }
+                        while (index < count);
+                    }
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(this);
+                }
+            }
+        }
+
+        public _IMXEvents_EventProvider(System.Object connectionPointContainer)
+        {
+            m_ConnectionPointContainer = (UCOMIConnectionPointContainer)connectionPointContainer;
+        }
+
+        public void Dispose()
+        {
+            typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+
+    [ComImport, Guid("53337291-F789-11CE-86F8-0020AFD8C6DB"), TypeLibType((short)(4160))]
+    public interface IMX
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(-552)]
+        void AboutBox();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(501)]
+        void DoEvents();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(502)]
+        void Resolve([In, MarshalAs(UnmanagedType.BStr)] string EmailAddress);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743843)]
+        void OnStartPage([In, MarshalAs(UnmanagedType.IUnknown)] object piUnk);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743844)]
+        void OnEndPage();
+    }
+
+    [ComImport, Guid("53337290-F789-11CE-86F8-0020AFD8C6DB"),
+	 ClassInterface((short)(0)), ComSourceInterfaces("MXLib._IMXEvents\0\0"), TypeLibType((short)(6))]
+    public partial class MXClass : IMX, MX, _IMXEvents_Event
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(-552)]
+        public virtual extern void AboutBox();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(501)]
+        public virtual extern void DoEvents();
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(502)]
+        public virtual extern void Resolve([In, MarshalAs(UnmanagedType.BStr)] string EmailAddress);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743843)]
+        public virtual extern void OnStartPage(
+            [In, MarshalAs(UnmanagedType.IUnknown)] object piUnk);
+
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1610743844)]
+        public virtual extern void OnEndPage();
+    }
+}
