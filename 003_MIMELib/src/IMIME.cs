@@ -14,6 +14,74 @@ namespace MIMELib
     [ComImport]
     public interface IMIME
     {
+        [DispId(1)]
+        TAction Action
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(2)]
+        string Boundary
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(3)]
+        string ContentType
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(4)]
+        string ContentTypeAttr
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(5)]
+        string Message
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(6)]
+        string MessageHeaders
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [DispId(7)]
+        string get_PartContentDisposition([In] short PartIdx);
+        [DispId(7)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        void set_PartContentDisposition([In] short PartIdx, [MarshalAs(UnmanagedType.BStr), In] string pVal);
         /// <summary>
         /// Each Part* property is exposed as a get_/set_ pair sharing one DispId, with PartIdx
         /// selecting the part; the index is a 16-bit short, so at most 32767 parts are addressable
@@ -59,6 +127,15 @@ namespace MIMELib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         void set_PartContentTypeAttr([In] short PartIdx, [MarshalAs(UnmanagedType.BStr), In] string pVal);
+        [DispId(12)]
+        int PartCount
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
         /// <summary>
         /// The decoded-file path is a string; whether it is read or written depends on which action
         /// runs next.
@@ -134,6 +211,16 @@ namespace MIMELib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         void set_PartSize([In] short PartIdx, [In] int pVal);
+        [DispId(20)]
+        object MessageB
+        {
+            [return: MarshalAs(UnmanagedType.Struct)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.Struct), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
         /// <summary>
         /// Unlike PartDecodedString, this returns a VARIANT (UnmanagedType.Struct), so the caller
         /// receives an object and must check its runtime type before use.
@@ -147,6 +234,25 @@ namespace MIMELib
         [SpecialName]
         [DispId(0x15)]
         void set_PartDecodedStringB([In] short PartIdx, [MarshalAs(UnmanagedType.Struct), In] object pVal);
+        [DispId(22)]
+        string OK
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(242)]
+        int CharsetMode
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
         /// <summary>
         /// DispId -552 is the standard COM DISPID_ABOUTBOX.
         /// </summary>

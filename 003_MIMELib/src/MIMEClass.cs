@@ -13,6 +13,74 @@ namespace MIMELib
     [ComImport]
     public class MIMEClass : IMIME, MIME, _IMIMEEvents_Event
     {
+        [DispId(1)]
+        public virtual extern TAction Action
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(2)]
+        public virtual extern string Boundary
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(3)]
+        public virtual extern string ContentType
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(4)]
+        public virtual extern string ContentTypeAttr
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(5)]
+        public virtual extern string Message
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(6)]
+        public virtual extern string MessageHeaders
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        [return: MarshalAs(UnmanagedType.BStr)]
+        [DispId(7)]
+        public virtual extern string get_PartContentDisposition([In] short PartIdx);
+        [DispId(7)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [SpecialName]
+        public virtual extern void set_PartContentDisposition([In] short PartIdx, [MarshalAs(UnmanagedType.BStr), In] string pVal);
         /// <summary>
         /// Each extern member here must keep the same DispId and marshalling as its IMIME
         /// counterpart, or calls through the class and calls through the interface will disagree.
@@ -53,6 +121,15 @@ namespace MIMELib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         public virtual extern void set_PartContentTypeAttr([In] short PartIdx, [MarshalAs(UnmanagedType.BStr), In] string pVal);
+        [DispId(12)]
+        public virtual extern int PartCount
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
@@ -118,6 +195,16 @@ namespace MIMELib
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         public virtual extern void set_PartSize([In] short PartIdx, [In] int pVal);
+        [DispId(20)]
+        public virtual extern object MessageB
+        {
+            [return: MarshalAs(UnmanagedType.Struct)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.Struct), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
         /// <summary>
         /// Returns a VARIANT as object, mirroring the IMIME declaration.
         /// </summary>
@@ -130,6 +217,25 @@ namespace MIMELib
         [SpecialName]
         [DispId(0x15)]
         public virtual extern void set_PartDecodedStringB([In] short PartIdx, [MarshalAs(UnmanagedType.Struct), In] object pVal);
+        [DispId(22)]
+        public virtual extern string OK
+        {
+            [return: MarshalAs(UnmanagedType.BStr)]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: MarshalAs(UnmanagedType.BStr), In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
+        [DispId(242)]
+        public virtual extern int CharsetMode
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [param: In]
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            set;
+        }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-552)]
         public virtual extern void AboutBox();
@@ -162,5 +268,6 @@ namespace MIMELib
         [DispId(0x60020033)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void OnEndPage();
+        public virtual extern event _IMIMEEvents_ProgressEventHandler Progress;
     }
 }

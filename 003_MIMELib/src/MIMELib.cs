@@ -25,7 +25,6 @@ namespace MIMELib
     /// <summary>
     /// Delegate mirrors Progress's signature so managed handlers can subscribe to that event.
     /// </summary>
-    [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(16))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _IMIMEEvents_ProgressEventHandler([System.Runtime.InteropServices.InAttribute()] ref short PercentDone);
 }

@@ -3,6 +3,7 @@ namespace DrabeLor
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using System.Reflection;
     using System.Collections;    
 
     /// <summary>
@@ -336,7 +337,6 @@ namespace DrabeLor
             [In, Out] ref bool Cancel);
     }
 
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void _IHttpXComEvents_CertificateInfoEventHandler(
         HttpXMethodsEnum Method,
@@ -350,19 +350,15 @@ namespace DrabeLor
         [In, Out] ref bool Cancel);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_ConnectedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_DebugEventHandler([MarshalAs(UnmanagedType.BStr)] string DebugMsg);
     
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_DisconnectedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_DoneEventHandler(
         HttpXMethodsEnum Method, 
         [MarshalAs(UnmanagedType.Interface)] HttpXRequest Request, 
@@ -371,14 +367,12 @@ namespace DrabeLor
         [MarshalAs(UnmanagedType.BStr)] string ErrorString);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_HeadersDoneEventHandler(
         HttpXMethodsEnum Method, 
         [MarshalAs(UnmanagedType.Interface)] HttpXRequest Request, 
         [MarshalAs(UnmanagedType.Interface)] HttpXResponse Response);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_ProgressEventHandler(
         HttpXMethodsEnum Method, 
         [MarshalAs(UnmanagedType.Interface)] HttpXRequest Request, 
@@ -387,7 +381,6 @@ namespace DrabeLor
         int Total);
 
     [ComVisible(false)]
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     public delegate void _IHttpXComEvents_StateChangedEventHandler(
         HttpXStatesEnum NewState, 
         HttpXStatesEnum OldState);

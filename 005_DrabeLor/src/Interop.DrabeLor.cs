@@ -597,6 +597,22 @@ namespace DrabeLor
         ////  wrapper for Reset
         [DispId(33)]
         public virtual extern void Reset();
+
+        public virtual extern event _IHttpXComEvents_CertificateInfoEventHandler CertificateInfo;
+
+        public virtual extern event _IHttpXComEvents_ProgressEventHandler Progress;
+
+        public virtual extern event _IHttpXComEvents_HeadersDoneEventHandler HeadersDone;
+
+        public virtual extern event _IHttpXComEvents_DisconnectedEventHandler Disconnected;
+
+        public virtual extern event _IHttpXComEvents_ConnectedEventHandler Connected;
+
+        public virtual extern event _IHttpXComEvents_DebugEventHandler Debug;
+
+        public virtual extern event _IHttpXComEvents_DoneEventHandler Done;
+
+        public virtual extern event _IHttpXComEvents_StateChangedEventHandler StateChanged;
     }
 
     [ComImport()]
