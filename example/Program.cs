@@ -1,5 +1,6 @@
 // Runs one job of the libraries on this machine, through their stand-in components (stubs/).
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Stubs;
@@ -17,6 +18,8 @@ static class Program
         {
             case "axtelnet" when rest.Length >= 2: AxTelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()); return 0;
             case "telnet" when rest.Length >= 2: TelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()); return 0;
+            case "mime" when rest.Length >= 2: MimeRoundTrip(rest[0], rest.Skip(1).ToArray()); return 0;
+            case "axmime" when rest.Length >= 1: AxMimeRoundTrip(rest); return 0;
             default: return Usage();
         }
     }
@@ -24,6 +27,8 @@ static class Program
     static int Usage()
     {
         Console.Error.WriteLine("usage: Example.exe axtelnet|telnet HOST PORT LINE...");
+        Console.Error.WriteLine("       Example.exe mime OUT FILE...");
+        Console.Error.WriteLine("       Example.exe axmime FILE...");
         return 2;
     }
 
@@ -89,5 +94,62 @@ static class Program
             Pump(telnet.DoEvents, () => t.Connected);
         }
         telnet.Disconnect();
+    }
+
+    /// <summary>Encodes the files as base64 parts into the file OUT, decodes OUT again and prints its parts.</summary>
+    static void MimeRoundTrip(string output, string[] files)
+    {
+        MIMELib.MIME mime = new MimeStub();
+        mime.Progress += (ref short percentDone) => Console.WriteLine($"Progress {percentDone}");
+        mime.PartCount = files.Length;
+        for (short i = 0; i < files.Length; i++)
+        {
+            mime.set_PartDecodedFile(i, files[i]);
+            mime.set_PartFilename(i, Path.GetFileName(files[i]));
+            mime.set_PartName(i, Path.GetFileName(files[i]));
+            mime.set_PartContentType(i, "application/octet-stream");
+            mime.set_PartContentDisposition(i, "attachment");
+            mime.set_PartEncoding(i, MIMELib.TPartEncoding.peBase64);
+        }
+        mime.Message = output;
+        mime.EncodeToFile();
+        mime.ResetData();
+        mime.Message = output;
+        mime.DecodeFromFile();
+        Console.WriteLine($"{mime.ContentType} boundary {mime.Boundary}, {mime.PartCount} parts");
+        for (short i = 0; i < mime.PartCount; i++)
+        {
+            Console.WriteLine($"part {i}: {mime.get_PartName(i)} {mime.get_PartContentType(i)} {mime.get_PartEncoding(i)} {mime.get_PartSize(i)} bytes");
+        }
+    }
+
+    /// <summary>The same round trip through the control AxMIME, with EncodeToString and DecodeFromString.</summary>
+    static void AxMimeRoundTrip(string[] files)
+    {
+        var mime = new AxMIMELib.AxMIME();
+        ActiveXSite.Attach(mime, new MimeStub(), new AxMIMELib.AxMIMEEventMulticaster(mime), typeof(MIMELib._IMIMEEvents));
+        mime.Progress += (s, e) => Console.WriteLine($"Progress {e.percentDone}");
+        mime.PartCount = files.Length;
+        for (short i = 0; i < files.Length; i++)
+        {
+            mime.set_PartDecodedFile(i, files[i]);
+            mime.set_PartFilename(i, Path.GetFileName(files[i]));
+            mime.set_PartName(i, Path.GetFileName(files[i]));
+            mime.set_PartContentType(i, "application/octet-stream");
+            mime.set_PartContentDisposition(i, "attachment");
+            mime.set_PartEncoding(i, MIMELib.TPartEncoding.peBase64);
+        }
+        mime.EncodeToString();
+        string headers = mime.MessageHeaders, message = mime.Message;
+        Console.Write(headers + "\r\n" + message);
+        mime.ResetData();
+        mime.MessageHeaders = headers;
+        mime.Message = message;
+        mime.DecodeFromString();
+        Console.WriteLine($"{mime.ContentType} boundary {mime.Boundary}, {mime.PartCount} parts");
+        for (short i = 0; i < mime.PartCount; i++)
+        {
+            Console.WriteLine($"part {i}: {mime.get_PartName(i)} {mime.get_PartContentType(i)} {mime.get_PartEncoding(i)} {mime.get_PartSize(i)} bytes");
+        }
     }
 }
