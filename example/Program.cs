@@ -2,6 +2,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 using Stubs;
 
@@ -20,6 +21,7 @@ static class Program
             case "telnet" when rest.Length >= 2: TelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()); return 0;
             case "mime" when rest.Length >= 2: MimeRoundTrip(rest[0], rest.Skip(1).ToArray()); return 0;
             case "axmime" when rest.Length >= 1: AxMimeRoundTrip(rest); return 0;
+            case "http" when rest.Length >= 3: return HttpRequest(rest[0], int.Parse(rest[1]), rest[2], rest.Skip(3).ToArray()) ? 0 : 1;
             default: return Usage();
         }
     }
@@ -29,6 +31,7 @@ static class Program
         Console.Error.WriteLine("usage: Example.exe axtelnet|telnet HOST PORT LINE...");
         Console.Error.WriteLine("       Example.exe mime OUT FILE...");
         Console.Error.WriteLine("       Example.exe axmime FILE...");
+        Console.Error.WriteLine("       Example.exe http HOST PORT PATH [NAME=VALUE...]");
         return 2;
     }
 
@@ -151,5 +154,43 @@ static class Program
         {
             Console.WriteLine($"part {i}: {mime.get_PartName(i)} {mime.get_PartContentType(i)} {mime.get_PartEncoding(i)} {mime.get_PartSize(i)} bytes");
         }
+    }
+
+    /// <summary>A GET of PATH, or a POST of the variables to PATH, through DrabeLor.HttpXCom.</summary>
+    static bool HttpRequest(string host, int port, string path, string[] variables)
+    {
+        DrabeLor.HttpXCom http = new HttpXComStub();
+        http.StateChanged += (newState, oldState) => Console.WriteLine($"StateChanged {http.StateString(oldState)} -> {http.StateString(newState)}");
+        http.Connected += () => Console.WriteLine("Connected");
+        http.Disconnected += () => Console.WriteLine("Disconnected");
+        http.Debug += message => Console.WriteLine($"Debug {message}");
+        http.HeadersDone += (method, request, response) =>
+        {
+            Console.WriteLine($"HeadersDone {method}");
+            foreach (HttpXHeaderStub header in ((HttpXResponseStub)response).Headers) Console.WriteLine($"  {header.Name}: {header.Value}");
+        };
+        http.Progress += (method, request, response, position, total) => Console.WriteLine($"Progress {position} of {total}");
+        http.Done += (method, request, response, code, text) =>
+        {
+            Console.WriteLine($"Done {method} {code} {text}");
+            if (response is HttpXResponseStub r) Console.WriteLine(Encoding.UTF8.GetString(r.Body));
+        };
+        bool done = http.Connect(host, port);
+        if (done && variables.Length == 0)
+        {
+            done = http.Get(path);
+        }
+        else if (done)
+        {
+            DrabeLor.HttpXRequest request = new HttpXRequestStub(path);
+            foreach (string variable in variables)
+            {
+                int equals = variable.IndexOf('=');
+                request.PrepareVariableUpload(variable.Substring(0, equals), variable.Substring(equals + 1));
+            }
+            done = http.Post(request);
+        }
+        http.Disconnect();
+        return done;
     }
 }

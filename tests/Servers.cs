@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
@@ -41,5 +43,29 @@ static class Servers
             Thread.Sleep(20);
         }
         Assert.True(done());
+    }
+
+    /// <summary>Accepts one HTTP request, answers it with <paramref name="response"/>, and returns the request as text.</summary>
+    public static Task<string> Http(string response, out int port)
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        return Task.Run(() =>
+        {
+            using (var client = listener.AcceptTcpClient())
+            {
+                listener.Stop();
+                var stream = client.GetStream();
+                stream.ReadTimeout = 10000;
+                var request = new StringBuilder();
+                while (!request.ToString().EndsWith("\r\n\r\n")) request.Append((char)stream.ReadByte());
+                var length = Regex.Match(request.ToString(), @"Content-Length: (\d+)");
+                for (int n = length.Success ? int.Parse(length.Groups[1].Value) : 0; n > 0; n--) request.Append((char)stream.ReadByte());
+                byte[] bytes = Encoding.ASCII.GetBytes(response);
+                stream.Write(bytes, 0, bytes.Length);
+                return request.ToString();
+            }
+        });
     }
 }
