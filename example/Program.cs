@@ -21,6 +21,7 @@ static class Program
             case "telnet" when rest.Length >= 2: TelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()); return 0;
             case "mime" when rest.Length >= 2: MimeRoundTrip(rest[0], rest.Skip(1).ToArray()); return 0;
             case "axmime" when rest.Length >= 1: AxMimeRoundTrip(rest); return 0;
+            case "mx" when rest.Length >= 2: MailExchangers(rest[0], rest.Skip(1).ToArray()); return 0;
             case "http" when rest.Length >= 3: return HttpRequest(rest[0], int.Parse(rest[1]), rest[2], rest.Skip(3).ToArray()) ? 0 : 1;
             default: return Usage();
         }
@@ -32,6 +33,7 @@ static class Program
         Console.Error.WriteLine("       Example.exe mime OUT FILE...");
         Console.Error.WriteLine("       Example.exe axmime FILE...");
         Console.Error.WriteLine("       Example.exe http HOST PORT PATH [NAME=VALUE...]");
+        Console.Error.WriteLine("       Example.exe mx SERVER:PORT ADDRESS...");
         return 2;
     }
 
@@ -192,5 +194,19 @@ static class Program
         }
         http.Disconnect();
         return done;
+    }
+
+    /// <summary>Resolves each address's mail exchangers through MXLib.MX, asking the DNS server SERVER:PORT.</summary>
+    static void MailExchangers(string server, string[] addresses)
+    {
+        int colon = server.LastIndexOf(':');
+        MXLib.MX mx = new MXStub(new System.Net.IPEndPoint(System.Net.IPAddress.Parse(server.Substring(0, colon)), int.Parse(server.Substring(colon + 1))));
+        mx.Response += (ref short id, ref string domain, ref string mailServer, ref short precedence, ref int ttl, ref short status, ref string description) =>
+            Console.WriteLine($"Response {id} {domain} {mailServer} precedence {precedence} ttl {ttl} status {status} {description}");
+        mx.Error += (ref short code, ref string description) => Console.WriteLine($"Error {code} {description}");
+        foreach (string address in addresses)
+        {
+            mx.Resolve(address);
+        }
     }
 }
