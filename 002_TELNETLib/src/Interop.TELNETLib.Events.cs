@@ -11,47 +11,36 @@ namespace TELNETLib {
     public interface _ITelnetEvents {
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Command(ref short CommandCode);
         
         [System.Runtime.InteropServices.DispIdAttribute(2)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Connected(ref short StatusCode, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Description);
+        void Connected(ref short StatusCode, ref string Description);
         
         [System.Runtime.InteropServices.DispIdAttribute(3)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void DataIn([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Text);
+        void DataIn(ref string Text);
         
         [System.Runtime.InteropServices.DispIdAttribute(4)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Disconnected(ref short StatusCode, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Description);
+        void Disconnected(ref short StatusCode, ref string Description);
         
         [System.Runtime.InteropServices.DispIdAttribute(5)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Do(ref short OptionCode);
         
         [System.Runtime.InteropServices.DispIdAttribute(6)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Dont(ref short OptionCode);
         
         [System.Runtime.InteropServices.DispIdAttribute(7)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void Error(ref short ErrorCode, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Description);
+        void Error(ref short ErrorCode, ref string Description);
         
         [System.Runtime.InteropServices.DispIdAttribute(8)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void ReadyToSend();
         
         [System.Runtime.InteropServices.DispIdAttribute(9)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        void SubOption([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string SubOption);
+        void SubOption(ref string SubOption);
         
         [System.Runtime.InteropServices.DispIdAttribute(10)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Will(ref short OptionCode);
         
         [System.Runtime.InteropServices.DispIdAttribute(11)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         void Wont(ref short OptionCode);
         
     }
@@ -60,13 +49,13 @@ namespace TELNETLib {
     public delegate void _ITelnetEvents_CommandEventHandler(ref short CommandCode);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void _ITelnetEvents_ConnectedEventHandler(ref short StatusCode, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Description);
+    public delegate void _ITelnetEvents_ConnectedEventHandler(ref short StatusCode, ref string Description);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void _ITelnetEvents_DataInEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Text);
+    public delegate void _ITelnetEvents_DataInEventHandler(ref string Text);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void _ITelnetEvents_DisconnectedEventHandler(ref short StatusCode, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Description);
+    public delegate void _ITelnetEvents_DisconnectedEventHandler(ref short StatusCode, ref string Description);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _ITelnetEvents_DoEventHandler(ref short OptionCode);
@@ -75,13 +64,13 @@ namespace TELNETLib {
     public delegate void _ITelnetEvents_DontEventHandler(ref short OptionCode);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void _ITelnetEvents_ErrorEventHandler(ref short ErrorCode, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string Description);
+    public delegate void _ITelnetEvents_ErrorEventHandler(ref short ErrorCode, ref string Description);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _ITelnetEvents_ReadyToSendEventHandler();
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    public delegate void _ITelnetEvents_SubOptionEventHandler([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] ref string SubOption);
+    public delegate void _ITelnetEvents_SubOptionEventHandler(ref string SubOption);
     
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _ITelnetEvents_WillEventHandler(ref short OptionCode);
@@ -133,102 +122,58 @@ namespace TELNETLib {
     internal sealed partial class _ITelnetEvents_EventProvider {
         
         event TELNETLib._ITelnetEvents_CommandEventHandler TELNETLib._ITelnetEvents_Event.Command {
-            add {
-                this.add_Command(value);
-            }
-            remove {
-                this.remove_Command(value);
-            }
+            add { this.add_Command(value); }
+            remove { this.remove_Command(value); }
         }
         
         event TELNETLib._ITelnetEvents_ConnectedEventHandler TELNETLib._ITelnetEvents_Event.Connected {
-            add {
-                this.add_Connected(value);
-            }
-            remove {
-                this.remove_Connected(value);
-            }
+            add { this.add_Connected(value); }
+            remove { this.remove_Connected(value); }
         }
         
         event TELNETLib._ITelnetEvents_DataInEventHandler TELNETLib._ITelnetEvents_Event.DataIn {
-            add {
-                this.add_DataIn(value);
-            }
-            remove {
-                this.remove_DataIn(value);
-            }
+            add { this.add_DataIn(value); }
+            remove { this.remove_DataIn(value); }
         }
         
         event TELNETLib._ITelnetEvents_DisconnectedEventHandler TELNETLib._ITelnetEvents_Event.Disconnected {
-            add {
-                this.add_Disconnected(value);
-            }
-            remove {
-                this.remove_Disconnected(value);
-            }
+            add { this.add_Disconnected(value); }
+            remove { this.remove_Disconnected(value); }
         }
         
         event TELNETLib._ITelnetEvents_DoEventHandler TELNETLib._ITelnetEvents_Event.Do {
-            add {
-                this.add_Do(value);
-            }
-            remove {
-                this.remove_Do(value);
-            }
+            add { this.add_Do(value); }
+            remove { this.remove_Do(value); }
         }
         
         event TELNETLib._ITelnetEvents_DontEventHandler TELNETLib._ITelnetEvents_Event.Dont {
-            add {
-                this.add_Dont(value);
-            }
-            remove {
-                this.remove_Dont(value);
-            }
+            add { this.add_Dont(value); }
+            remove { this.remove_Dont(value); }
         }
         
         event TELNETLib._ITelnetEvents_ErrorEventHandler TELNETLib._ITelnetEvents_Event.Error {
-            add {
-                this.add_Error(value);
-            }
-            remove {
-                this.remove_Error(value);
-            }
+            add { this.add_Error(value); }
+            remove { this.remove_Error(value); }
         }
         
         event TELNETLib._ITelnetEvents_ReadyToSendEventHandler TELNETLib._ITelnetEvents_Event.ReadyToSend {
-            add {
-                this.add_ReadyToSend(value);
-            }
-            remove {
-                this.remove_ReadyToSend(value);
-            }
+            add { this.add_ReadyToSend(value); }
+            remove { this.remove_ReadyToSend(value); }
         }
         
         event TELNETLib._ITelnetEvents_SubOptionEventHandler TELNETLib._ITelnetEvents_Event.SubOption {
-            add {
-                this.add_SubOption(value);
-            }
-            remove {
-                this.remove_SubOption(value);
-            }
+            add { this.add_SubOption(value); }
+            remove { this.remove_SubOption(value); }
         }
         
         event TELNETLib._ITelnetEvents_WillEventHandler TELNETLib._ITelnetEvents_Event.Will {
-            add {
-                this.add_Will(value);
-            }
-            remove {
-                this.remove_Will(value);
-            }
+            add { this.add_Will(value); }
+            remove { this.remove_Will(value); }
         }
         
         event TELNETLib._ITelnetEvents_WontEventHandler TELNETLib._ITelnetEvents_Event.Wont {
-            add {
-                this.add_Wont(value);
-            }
-            remove {
-                this.remove_Wont(value);
-            }
+            add { this.add_Wont(value); }
+            remove { this.remove_Wont(value); }
         }
         
         /// <summary>

@@ -15,64 +15,17 @@ namespace MIMELib
     public interface IMIME
     {
         [DispId(1)]
-        TAction Action
-        {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        TAction Action { get; set; }
         [DispId(2)]
-        string Boundary
-        {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        string Boundary { get; set; }
         [DispId(3)]
-        string ContentType
-        {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        string ContentType { get; set; }
         [DispId(4)]
-        string ContentTypeAttr
-        {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        string ContentTypeAttr { get; set; }
         [DispId(5)]
-        string Message
-        {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        string Message { get; set; }
         [DispId(6)]
-        string MessageHeaders
-        {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        string MessageHeaders { get; set; }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -128,14 +81,7 @@ namespace MIMELib
         [SpecialName]
         void set_PartContentTypeAttr([In] short PartIdx, [MarshalAs(UnmanagedType.BStr), In] string pVal);
         [DispId(12)]
-        int PartCount
-        {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        int PartCount { get; set; }
         /// <summary>
         /// The decoded-file path is a string; whether it is read or written depends on which action
         /// runs next.
@@ -212,15 +158,7 @@ namespace MIMELib
         [SpecialName]
         void set_PartSize([In] short PartIdx, [In] int pVal);
         [DispId(20)]
-        object MessageB
-        {
-            [return: MarshalAs(UnmanagedType.Struct)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.Struct), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        object MessageB { get; set; }
         /// <summary>
         /// Unlike PartDecodedString, this returns a VARIANT (UnmanagedType.Struct), so the caller
         /// receives an object and must check its runtime type before use.
@@ -235,24 +173,9 @@ namespace MIMELib
         [DispId(0x15)]
         void set_PartDecodedStringB([In] short PartIdx, [MarshalAs(UnmanagedType.Struct), In] object pVal);
         [DispId(22)]
-        string OK
-        {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        string OK { get; set; }
         [DispId(242)]
-        int CharsetMode
-        {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
-        }
+        int CharsetMode { get; set; }
         /// <summary>
         /// DispId -552 is the standard COM DISPID_ABOUTBOX.
         /// </summary>

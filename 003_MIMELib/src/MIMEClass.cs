@@ -16,61 +16,38 @@ namespace MIMELib
         [DispId(1)]
         public virtual extern TAction Action
         {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [DispId(2)]
         public virtual extern string Boundary
         {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [DispId(3)]
         public virtual extern string ContentType
         {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [DispId(4)]
         public virtual extern string ContentTypeAttr
         {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [DispId(5)]
         public virtual extern string Message
         {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [DispId(6)]
         public virtual extern string MessageHeaders
         {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [SpecialName]
@@ -124,11 +101,8 @@ namespace MIMELib
         [DispId(12)]
         public virtual extern int PartCount
         {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [return: MarshalAs(UnmanagedType.BStr)]
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -198,12 +172,8 @@ namespace MIMELib
         [DispId(20)]
         public virtual extern object MessageB
         {
-            [return: MarshalAs(UnmanagedType.Struct)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.Struct), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         /// <summary>
         /// Returns a VARIANT as object, mirroring the IMIME declaration.
@@ -220,21 +190,14 @@ namespace MIMELib
         [DispId(22)]
         public virtual extern string OK
         {
-            [return: MarshalAs(UnmanagedType.BStr)]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: MarshalAs(UnmanagedType.BStr), In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [DispId(242)]
         public virtual extern int CharsetMode
         {
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            get;
-            [param: In]
-            [MethodImpl(MethodImplOptions.InternalCall)]
-            set;
+            [MethodImpl(MethodImplOptions.InternalCall)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] set;
         }
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-552)]
