@@ -106,26 +106,13 @@ static class Program
     {
         MIMELib.MIME mime = new MimeStub();
         mime.Progress += (ref short percentDone) => Console.WriteLine($"Progress {percentDone}");
-        mime.PartCount = files.Length;
-        for (short i = 0; i < files.Length; i++)
-        {
-            mime.set_PartDecodedFile(i, files[i]);
-            mime.set_PartFilename(i, Path.GetFileName(files[i]));
-            mime.set_PartName(i, Path.GetFileName(files[i]));
-            mime.set_PartContentType(i, "application/octet-stream");
-            mime.set_PartContentDisposition(i, "attachment");
-            mime.set_PartEncoding(i, MIMELib.TPartEncoding.peBase64);
-        }
+        AddFiles(mime, files);
         mime.Message = output;
         mime.EncodeToFile();
         mime.ResetData();
         mime.Message = output;
         mime.DecodeFromFile();
-        Console.WriteLine($"{mime.ContentType} boundary {mime.Boundary}, {mime.PartCount} parts");
-        for (short i = 0; i < mime.PartCount; i++)
-        {
-            Console.WriteLine($"part {i}: {mime.get_PartName(i)} {mime.get_PartContentType(i)} {mime.get_PartEncoding(i)} {mime.get_PartSize(i)} bytes");
-        }
+        PrintParts(mime);
     }
 
     /// <summary>The same round trip through the control AxMIME, with EncodeToString and DecodeFromString.</summary>
@@ -134,6 +121,20 @@ static class Program
         var mime = new AxMIMELib.AxMIME();
         ActiveXSite.Attach(mime, new MimeStub(), new AxMIMELib.AxMIMEEventMulticaster(mime), typeof(MIMELib._IMIMEEvents));
         mime.Progress += (s, e) => Console.WriteLine($"Progress {e.percentDone}");
+        AddFiles(mime, files);
+        mime.EncodeToString();
+        string headers = mime.MessageHeaders, message = mime.Message;
+        Console.Write(headers + "\r\n" + message);
+        mime.ResetData();
+        mime.MessageHeaders = headers;
+        mime.Message = message;
+        mime.DecodeFromString();
+        PrintParts(mime);
+    }
+
+    /// <summary>Sets one base64 attachment part for each file; mime is MIMELib.MIME or AxMIME, which share these members.</summary>
+    static void AddFiles(dynamic mime, string[] files)
+    {
         mime.PartCount = files.Length;
         for (short i = 0; i < files.Length; i++)
         {
@@ -144,13 +145,10 @@ static class Program
             mime.set_PartContentDisposition(i, "attachment");
             mime.set_PartEncoding(i, MIMELib.TPartEncoding.peBase64);
         }
-        mime.EncodeToString();
-        string headers = mime.MessageHeaders, message = mime.Message;
-        Console.Write(headers + "\r\n" + message);
-        mime.ResetData();
-        mime.MessageHeaders = headers;
-        mime.Message = message;
-        mime.DecodeFromString();
+    }
+
+    static void PrintParts(dynamic mime)
+    {
         Console.WriteLine($"{mime.ContentType} boundary {mime.Boundary}, {mime.PartCount} parts");
         for (short i = 0; i < mime.PartCount; i++)
         {

@@ -120,17 +120,12 @@ namespace Stubs
 
         public void EncodeToString()
         {
-            string message = Encode();
-            int end = message.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-            MessageHeaders = message.Substring(0, end + 2);
-            Message = message.Substring(end + 4);
+            Message = Encode().Substring(MessageHeaders.Length + 2);
         }
 
         public void EncodeToFile()
         {
-            string message = Encode();
-            MessageHeaders = message.Substring(0, message.IndexOf("\r\n\r\n", StringComparison.Ordinal) + 2);
-            File.WriteAllBytes(Message, Latin1.GetBytes(message));
+            File.WriteAllBytes(Message, Latin1.GetBytes(Encode()));
         }
 
         public void DecodeFromString()
@@ -151,6 +146,7 @@ namespace Stubs
             }
         }
 
+        /// <summary>Sets MessageHeaders to the message's own headers.</summary>
         /// <returns>the whole message, headers and body</returns>
         private string Encode()
         {
@@ -169,7 +165,9 @@ namespace Stubs
             options.NewLineFormat = NewLineFormat.Dos;
             var output = new MemoryStream();
             multipart.WriteTo(options, output);
-            return Latin1.GetString(output.ToArray());
+            string message = Latin1.GetString(output.ToArray());
+            MessageHeaders = message.Substring(0, message.IndexOf("\r\n\r\n", StringComparison.Ordinal) + 2);
+            return message;
         }
 
         private static string Subtype(string contentType)

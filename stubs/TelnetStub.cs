@@ -2,6 +2,7 @@
 // machine: a telnet client over TCP, with the component's properties, methods and events.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -98,11 +99,7 @@ namespace Stubs
             set
             {
                 doSubOption = Bytes(value);
-                var buffer = new MemoryStream();
-                buffer.Write(new[] { IAC, SB }, 0, 2);
-                buffer.Write(Escape(doSubOption), 0, Escape(doSubOption).Length);
-                buffer.Write(new[] { IAC, SE }, 0, 2);
-                Write(buffer.ToArray(), false);
+                Write(new[] { IAC, SB }.Concat(Escape(doSubOption)).Concat(new[] { IAC, SE }).ToArray(), false);
             }
         }
         public string UrgentData { get => Latin1.GetString(urgentData); set => UrgentDataB = value; }
