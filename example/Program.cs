@@ -17,8 +17,8 @@ static class Program
         string[] rest = args.Skip(1).ToArray();
         switch (args[0])
         {
-            case "axtelnet" when rest.Length >= 2: AxTelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()); return 0;
-            case "telnet" when rest.Length >= 2: TelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()); return 0;
+            case "axtelnet" when rest.Length >= 2: return AxTelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()) ? 0 : 1;
+            case "telnet" when rest.Length >= 2: return TelnetSession(rest[0], int.Parse(rest[1]), rest.Skip(2).ToArray()) ? 0 : 1;
             case "mime" when rest.Length >= 2: MimeRoundTrip(rest[0], rest.Skip(1).ToArray()); return 0;
             case "axmime" when rest.Length >= 1: AxMimeRoundTrip(rest); return 0;
             case "mx" when rest.Length >= 2: MailExchangers(rest[0], rest.Skip(1).ToArray()); return 0;
@@ -47,7 +47,7 @@ static class Program
         }
     }
 
-    static void AxTelnetSession(string host, int port, string[] lines)
+    static bool AxTelnetSession(string host, int port, string[] lines)
     {
         var telnet = new AxTELNETLib.AxTelnet();
         ActiveXSite.Attach(telnet, new TelnetStub(), new AxTELNETLib.AxTelnetEventMulticaster(telnet), typeof(TELNETLib._ITelnetEvents));
@@ -65,6 +65,7 @@ static class Program
         telnet.Disconnected += (s, e) => Console.WriteLine($"Disconnected {e.statusCode} {e.description}");
         telnet.RemotePort = port;
         telnet.Connect(host);
+        if (!telnet.Connected) return false;
         Pump(telnet.DoEvents, () => telnet.Connected);
         foreach (string line in lines)
         {
@@ -72,9 +73,10 @@ static class Program
             Pump(telnet.DoEvents, () => telnet.Connected);
         }
         telnet.Disconnect();
+        return true;
     }
 
-    static void TelnetSession(string host, int port, string[] lines)
+    static bool TelnetSession(string host, int port, string[] lines)
     {
         TELNETLib.Telnet telnet = new TelnetStub();
         TELNETLib._ITelnetEvents_Event events = telnet;
@@ -92,6 +94,7 @@ static class Program
         telnet.RemotePort = port;
         telnet.Connect(host);
         TELNETLib.ITelnet t = telnet;
+        if (!t.Connected) return false;
         Pump(telnet.DoEvents, () => t.Connected);
         foreach (string line in lines)
         {
@@ -99,6 +102,7 @@ static class Program
             Pump(telnet.DoEvents, () => t.Connected);
         }
         telnet.Disconnect();
+        return true;
     }
 
     /// <summary>Encodes the files as base64 parts into the file OUT, decodes OUT again and prints its parts.</summary>
