@@ -47,6 +47,21 @@ static class Program
         }
     }
 
+    /// <summary>Connects, sends each line, and disconnects; false when Connect did not connect.</summary>
+    static bool Session(string host, string[] lines, Action<string> connect, Func<bool> connected, Action doEvents, Action<string> send, Action disconnect)
+    {
+        connect(host);
+        if (!connected()) return false;
+        Pump(doEvents, connected);
+        foreach (string line in lines)
+        {
+            send(line + "\r\n");
+            Pump(doEvents, connected);
+        }
+        disconnect();
+        return true;
+    }
+
     static bool AxTelnetSession(string host, int port, string[] lines)
     {
         var telnet = new AxTELNETLib.AxTelnet();
@@ -64,16 +79,7 @@ static class Program
         telnet.Error += (s, e) => Console.WriteLine($"Error {e.errorCode} {e.description}");
         telnet.Disconnected += (s, e) => Console.WriteLine($"Disconnected {e.statusCode} {e.description}");
         telnet.RemotePort = port;
-        telnet.Connect(host);
-        if (!telnet.Connected) return false;
-        Pump(telnet.DoEvents, () => telnet.Connected);
-        foreach (string line in lines)
-        {
-            telnet.Send(line + "\r\n");
-            Pump(telnet.DoEvents, () => telnet.Connected);
-        }
-        telnet.Disconnect();
-        return true;
+        return Session(host, lines, telnet.Connect, () => telnet.Connected, telnet.DoEvents, telnet.Send, telnet.Disconnect);
     }
 
     static bool TelnetSession(string host, int port, string[] lines)
@@ -92,17 +98,8 @@ static class Program
         events.Error += (ref short code, ref string text) => Console.WriteLine($"Error {code} {text}");
         events.Disconnected += (ref short code, ref string text) => Console.WriteLine($"Disconnected {code} {text}");
         telnet.RemotePort = port;
-        telnet.Connect(host);
         TELNETLib.ITelnet t = telnet;
-        if (!t.Connected) return false;
-        Pump(telnet.DoEvents, () => t.Connected);
-        foreach (string line in lines)
-        {
-            telnet.Send(line + "\r\n");
-            Pump(telnet.DoEvents, () => t.Connected);
-        }
-        telnet.Disconnect();
-        return true;
+        return Session(host, lines, telnet.Connect, () => t.Connected, telnet.DoEvents, telnet.Send, telnet.Disconnect);
     }
 
     /// <summary>Encodes the files as base64 parts into the file OUT, decodes OUT again and prints its parts.</summary>
