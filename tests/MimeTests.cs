@@ -16,7 +16,9 @@ public class MimeTests
         File.WriteAllBytes(file, bytes);
         MIME mime = new MimeStub();
         var progress = new List<short>();
-        mime.Progress += (ref short percentDone) => progress.Add(percentDone);
+        MIMELib._IMIMEEvents_ProgressEventHandler handler = (ref short percentDone) => progress.Add(percentDone);
+        mime.Progress -= handler;
+        mime.Progress += handler;
         mime.PartCount = 2;
         mime.set_PartContentType(0, "text/plain");
         mime.set_PartContentTypeAttr(0, "charset=utf-8");

@@ -88,6 +88,10 @@ namespace MIMELib
         {
             lock (this)
             {
+                if (this.m_aEventSinkHelpers == null)
+                {
+                    return;
+                }
                 int count = this.m_aEventSinkHelpers.Count;
                 int index = 0;
                 if (0 < count)

@@ -111,6 +111,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -160,6 +162,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -209,6 +213,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -258,6 +264,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -307,6 +315,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -356,6 +366,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -405,6 +417,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {
@@ -454,6 +468,8 @@ namespace DrabeLor
             System.Threading.Monitor.Enter(this);
             try
             {
+                if (m_aEventSinkHelpers == null)
+                    return;
                 int nCount = m_aEventSinkHelpers.Count;
                 for (int nIndex = 0; nIndex < nCount; nIndex++)
                 {

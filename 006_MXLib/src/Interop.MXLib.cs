@@ -92,6 +92,10 @@ namespace MXLib
                 System.Threading.Monitor.Enter(this);
                 try
                 {
+                    if (m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     int count = m_aEventSinkHelpers.Count;
                     int index = 0;
                     if (0 < count)
@@ -154,6 +158,10 @@ namespace MXLib
                 System.Threading.Monitor.Enter(this);
                 try
                 {
+                    if (m_aEventSinkHelpers == null)
+                    {
+                        return;
+                    }
                     int count = m_aEventSinkHelpers.Count;
                     int index = 0;
                     if (0 < count)
@@ -192,9 +200,34 @@ namespace MXLib
             m_ConnectionPointContainer = (UCOMIConnectionPointContainer)connectionPointContainer;
         }
 
+        void Finalize()
+        {
+            System.Threading.Monitor.Enter(this);
+            try
+            {
+                if (m_ConnectionPoint != null)
+                {
+                    int count = m_aEventSinkHelpers.Count;
+                    for (int index = 0; index < count; ++index)
+                    {
+                        _IMXEvents_SinkHelper sinkHelper = (_IMXEvents_SinkHelper)m_aEventSinkHelpers[index];
+                        m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                    }
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(this);
+            }
+        }
+
         public void Dispose()
         {
-            typeof(object).GetMethod("Finalize", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
