@@ -19,20 +19,20 @@ namespace DrabeLor
         public _IHttpXComEvents_DoneEventHandler m_DoneDelegate;
         public _IHttpXComEvents_StateChangedEventHandler m_StateChangedDelegate;
         public int m_dwCookie;
-        public void CertificateInfo(DrabeLor.HttpXMethodsEnum HttpXMethod, DrabeLor.HttpXRequest HttpXRqst, DrabeLor.HttpXResponse HttpXResp, string CertField, string CertLabel, string CertSubject, string CertValidityStart, DrabeLor.CertErrorsEnum Error, ref bool Accept)
+        public void CertificateInfo(DrabeLor.HttpXMethodsEnum Method, DrabeLor.HttpXRequest Request, DrabeLor.HttpXResponse Response, string Subject, string Issuer, string CAsubject, string CAissuer, DrabeLor.CertErrorsEnum CertError, ref bool Cancel)
         {
             if (m_CertificateInfoDelegate != null)
-                m_CertificateInfoDelegate(HttpXMethod, HttpXRqst, HttpXResp, CertField, CertLabel, CertSubject, CertValidityStart, Error, ref Accept);
+                m_CertificateInfoDelegate(Method, Request, Response, Subject, Issuer, CAsubject, CAissuer, CertError, ref Cancel);
         }
-        public void Progress(DrabeLor.HttpXMethodsEnum HttpXMethod, DrabeLor.HttpXRequest HttpXRqst, DrabeLor.HttpXResponse HttpXResp, int TotalSize, int BytesReceived)
+        public void Progress(DrabeLor.HttpXMethodsEnum Method, DrabeLor.HttpXRequest Request, DrabeLor.HttpXResponse Response, int Position, int Total)
         {
             if (m_ProgressDelegate != null)
-                m_ProgressDelegate(HttpXMethod, HttpXRqst, HttpXResp, TotalSize, BytesReceived);
+                m_ProgressDelegate(Method, Request, Response, Position, Total);
         }
-        public void HeadersDone(DrabeLor.HttpXMethodsEnum HttpXMethod, DrabeLor.HttpXRequest HttpXRqst, DrabeLor.HttpXResponse HttpXResp)
+        public void HeadersDone(DrabeLor.HttpXMethodsEnum Method, DrabeLor.HttpXRequest Request, DrabeLor.HttpXResponse Response)
         {
             if (m_HeadersDoneDelegate != null)
-                m_HeadersDoneDelegate(HttpXMethod, HttpXRqst, HttpXResp);
+                m_HeadersDoneDelegate(Method, Request, Response);
         }
         public void Disconnected()
         {
@@ -49,15 +49,15 @@ namespace DrabeLor
             if (m_DebugDelegate != null)
                 m_DebugDelegate(DebugMsg);
         }
-        public void Done(DrabeLor.HttpXMethodsEnum HttpXMethod, DrabeLor.HttpXRequest HttpXRqst, DrabeLor.HttpXResponse HttpXResp, short Result, string ErrString)
+        public void Done(DrabeLor.HttpXMethodsEnum Method, DrabeLor.HttpXRequest Request, DrabeLor.HttpXResponse Response, short ErrorCode, string ErrorString)
         {
             if (m_DoneDelegate != null)
-                m_DoneDelegate(HttpXMethod, HttpXRqst, HttpXResp, Result, ErrString);
+                m_DoneDelegate(Method, Request, Response, ErrorCode, ErrorString);
         }
-        public void StateChanged(DrabeLor.HttpXStatesEnum OldState, DrabeLor.HttpXStatesEnum NewState)
+        public void StateChanged(DrabeLor.HttpXStatesEnum NewState, DrabeLor.HttpXStatesEnum OldState)
         {
             if (m_StateChangedDelegate != null)
-                m_StateChangedDelegate(OldState, NewState);
+                m_StateChangedDelegate(NewState, OldState);
         }
         internal _IHttpXComEvents_SinkHelper()
         {

@@ -13,21 +13,21 @@ namespace MXLib
 
         public int m_dwCookie;
 
-        public void Response(ref short a, ref string b, ref string c, ref short d, ref int e, ref short f, ref string g)
+        public void Response(ref short RequestId, ref string Domain, ref string MailServer, ref short Precedence, ref int TimeToLive, ref short StatusCode, ref string Description)
         {
             if (m_ResponseDelegate != null)
             {
-                m_ResponseDelegate(ref a, ref b, ref c, ref d, ref e, ref f, ref g);
+                m_ResponseDelegate(ref RequestId, ref Domain, ref MailServer, ref Precedence, ref TimeToLive, ref StatusCode, ref Description);
                 return;
             }
             return;
         }
 
-        public void Error(ref short a, ref string b)
+        public void Error(ref short ErrorCode, ref string Description)
         {
             if (m_ErrorDelegate != null)
             {
-                m_ErrorDelegate(ref a, ref b);
+                m_ErrorDelegate(ref ErrorCode, ref Description);
                 return;
             }
             return;
