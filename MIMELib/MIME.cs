@@ -17,7 +17,7 @@ namespace MIMELib
     /// Managed view of _IMIMEEvents; the runtime routes each += and -= to _IMIMEEvents_EventProvider.
     /// </summary>
     [ComEventInterface(typeof(_IMIMEEvents), typeof(_IMIMEEvents_EventProvider))]
-    [TypeLibType((short)16)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public interface _IMIMEEvents_Event
     {

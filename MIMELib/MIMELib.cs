@@ -3,13 +3,13 @@
 namespace MIMELib
 {
     /// <summary>
-    /// COM event source interface; InterfaceType 2 makes it dispatch-only, so calls arrive through
+    /// COM event source interface; InterfaceIsIDispatch makes it dispatch-only, so calls arrive through
     /// IDispatch by DispId rather than vtable order.
     /// </summary>
     [System.Runtime.InteropServices.ComImport]
     [System.Runtime.InteropServices.TypeLibTypeAttribute((System.Int16)(4224))]
     [System.Runtime.InteropServices.GuidAttribute("53337282-F789-11CE-86F8-0020AFD8C6DB")]
-    [System.Runtime.InteropServices.InterfaceTypeAttribute((System.Int16)(2))]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IMIMEEvents
     {
 

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace MXLib
 {
-    [ComImport, Guid("53337292-F789-11CE-86F8-0020AFD8C6DB"), TypeLibType((short)(4096)),
+    [ComImport, Guid("53337292-F789-11CE-86F8-0020AFD8C6DB"), TypeLibType(TypeLibTypeFlags.FDispatchable),
      InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _IMXEvents
     {
@@ -26,7 +26,7 @@ namespace MXLib
     [ComVisible(false)]
     public delegate void _IMXEvents_ErrorEventHandler(ref short ErrorCode, ref string Description);
 
-    [ComEventInterface(typeof(_IMXEvents), typeof(_IMXEvents_EventProvider)), TypeLibType((short)(16)), ComVisible(false)]
+    [ComEventInterface(typeof(_IMXEvents), typeof(_IMXEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface _IMXEvents_Event
     {
         event _IMXEvents_ResponseEventHandler Response;

@@ -54,9 +54,9 @@ namespace MXLib
             UCOMIConnectionPoint connectionPoint = null;
             System.Guid eventsIid = new System.Guid(new System.Byte[16]
                             {
-                                (byte) 146, (byte) 114, (byte) 51, (byte) 83, (byte) 137,
-                                (byte) 247, (byte) 206, (byte) 17, (byte) 134, (byte) 248, (byte) 0, (byte) 32,
-                                (byte) 175, (byte) 216, (byte) 198, (byte) 219
+                                146, 114, 51, 83, 137,
+                                247, 206, 17, 134, 248, 0, 32,
+                                175, 216, 198, 219
                             });
             m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out connectionPoint);
             m_ConnectionPoint = connectionPoint;
@@ -257,7 +257,7 @@ namespace MXLib
     }
 
     [ComImport, Guid("53337290-F789-11CE-86F8-0020AFD8C6DB"),
-	 ClassInterface((short)(0)), ComSourceInterfaces("MXLib._IMXEvents\0\0"), TypeLibType((short)(6))]
+	 ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("MXLib._IMXEvents\0\0"), TypeLibType((short)(6))]
     public partial class MXClass : IMX, MX, _IMXEvents_Event
     {
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -5,7 +5,7 @@ namespace TELNETLib {
     ///_ITelnetEvents
     /// </summary>
     [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4096)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
     [System.Runtime.InteropServices.GuidAttribute("53337192-F789-11CE-86F8-0020AFD8C6DB")]
     [System.Runtime.InteropServices.ComImport()]
     public interface _ITelnetEvents {
@@ -82,7 +82,7 @@ namespace TELNETLib {
     ///_ITelnetEvents_Event
     /// </summary>
     [System.Runtime.InteropServices.ComEventInterfaceAttribute(typeof(TELNETLib._ITelnetEvents), typeof(TELNETLib._ITelnetEvents_EventProvider))]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public interface _ITelnetEvents_Event {
         
