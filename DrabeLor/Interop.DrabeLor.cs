@@ -95,9 +95,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_CertificateInfoDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -146,9 +146,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_ProgressDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -197,9 +197,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_HeadersDoneDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -248,9 +248,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_DisconnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -299,9 +299,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_ConnectedDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -350,9 +350,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_DebugDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -401,9 +401,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_DoneDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
@@ -452,9 +452,9 @@ namespace DrabeLor
                 if (m_ConnectionPoint == null)
                     Init();
                 _IHttpXComEvents_SinkHelper pSinkHelper = new _IHttpXComEvents_SinkHelper();
-                int dwDummy = 0;
-                m_ConnectionPoint.Advise(pSinkHelper, out dwDummy);
-                pSinkHelper.m_dwCookie = dwDummy;
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(pSinkHelper, out dwCookie);
+                pSinkHelper.m_dwCookie = dwCookie;
                 pSinkHelper.m_StateChangedDelegate = handler;
                 m_aEventSinkHelpers.Add(pSinkHelper);
             }
