@@ -430,9 +430,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartDecodedStringB", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			Object pVal = ocx.get_PartDecodedStringB(partIdx);
-
-			return pVal;
+			return ocx.get_PartDecodedStringB(partIdx);
 		}
 
 		public virtual void set_PartSize(short partIdx, int pVal)
@@ -452,9 +450,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartSize", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			int pVal = ocx.get_PartSize(partIdx);
-
-			return pVal;
+			return ocx.get_PartSize(partIdx);
 		}
 
 		public virtual void set_PartName(short partIdx, string pVal)
@@ -474,9 +470,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartName", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartName(partIdx);
-
-			return pVal;
+			return ocx.get_PartName(partIdx);
 		}
 
 		public virtual void set_PartHeaders(short partIdx, string pVal)
@@ -496,9 +490,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartHeaders", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartHeaders(partIdx);
-
-			return pVal;
+			return ocx.get_PartHeaders(partIdx);
 		}
 
 		public virtual void set_PartFilename(short partIdx, string pVal)
@@ -518,9 +510,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartFilename", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartFilename(partIdx);
-
-			return pVal;
+			return ocx.get_PartFilename(partIdx);
 		}
 
 		public virtual void set_PartEncoding(short partIdx, MIMELib.TPartEncoding pVal)
@@ -540,9 +530,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartEncoding", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			MIMELib.TPartEncoding pVal = ocx.get_PartEncoding(partIdx);
-
-			return pVal;
+			return ocx.get_PartEncoding(partIdx);
 		}
 
 		public virtual void set_PartDecodedString(short partIdx, string pVal)
@@ -562,9 +550,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartDecodedString", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartDecodedString(partIdx);
-
-			return pVal;
+			return ocx.get_PartDecodedString(partIdx);
 		}
 
 		public virtual void set_PartDecodedFile(short partIdx, string pVal)
@@ -584,9 +570,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartDecodedFile", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartDecodedFile(partIdx);
-
-			return pVal;
+			return ocx.get_PartDecodedFile(partIdx);
 		}
 
 		public virtual void set_PartContentTypeAttr(short partIdx, string pVal)
@@ -606,9 +590,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartContentTypeAttr", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartContentTypeAttr(partIdx);
-
-			return pVal;
+			return ocx.get_PartContentTypeAttr(partIdx);
 		}
 
 		public virtual void set_PartContentType(short partIdx, string pVal)
@@ -628,9 +610,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartContentType", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartContentType(partIdx);
-
-			return pVal;
+			return ocx.get_PartContentType(partIdx);
 		}
 
 		public virtual void set_PartContentId(short partIdx, string pVal)
@@ -650,9 +630,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartContentId", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartContentId(partIdx);
-
-			return pVal;
+			return ocx.get_PartContentId(partIdx);
 		}
 
 		public virtual void set_PartContentDispositionAttr(short partIdx, string pVal)
@@ -672,9 +650,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartContentDispositionAttr", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 
-			string pVal = ocx.get_PartContentDispositionAttr(partIdx);
-
-			return pVal;
+			return ocx.get_PartContentDispositionAttr(partIdx);
 		}
 
 		public virtual void set_PartContentDisposition(short partIdx, string pVal)
@@ -694,8 +670,7 @@ namespace AxMIMELib
 				throw new AxHost.InvalidActiveXStateException("get_PartContentDisposition", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			
-			string pVal = ocx.get_PartContentDisposition(partIdx);
-			return pVal;
+			return ocx.get_PartContentDisposition(partIdx);
 		}
 
 		protected override void CreateSink() 

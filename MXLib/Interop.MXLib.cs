@@ -18,9 +18,7 @@ namespace MXLib
             if (m_ResponseDelegate != null)
             {
                 m_ResponseDelegate(ref RequestId, ref Domain, ref MailServer, ref Precedence, ref TimeToLive, ref StatusCode, ref Description);
-                return;
             }
-            return;
         }
 
         public void Error(ref short ErrorCode, ref string Description)
@@ -28,9 +26,7 @@ namespace MXLib
             if (m_ErrorDelegate != null)
             {
                 m_ErrorDelegate(ref ErrorCode, ref Description);
-                return;
             }
-            return;
         }
 
         internal _IMXEvents_SinkHelper()
@@ -38,7 +34,6 @@ namespace MXLib
             m_dwCookie = 0;
             m_ResponseDelegate = null;
             m_ErrorDelegate = null;
-            return;
         }
     }
 
@@ -61,7 +56,6 @@ namespace MXLib
             m_ConnectionPointContainer.FindConnectionPoint(ref eventsIid, out connectionPoint);
             m_ConnectionPoint = connectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
-            return;
         }
 
         public event _IMXEvents_ResponseEventHandler Response

@@ -70,77 +70,66 @@ namespace TELNETLib {
                 // The argument is passed by reference, so a handler that assigns to it changes the
                 // value the caller sees after the call returns.
                 this.m_WontDelegate(ref OptionCode);
-                return;
             }
         }
         
         public void Will(ref short OptionCode) {
             if ((this.m_WillDelegate != null)) {
                 this.m_WillDelegate(ref OptionCode);
-                return;
             }
         }
         
         public void SubOption(ref string SubOption) {
             if ((this.m_SubOptionDelegate != null)) {
                 this.m_SubOptionDelegate(ref SubOption);
-                return;
             }
         }
         
         public void ReadyToSend() {
             if ((this.m_ReadyToSendDelegate != null)) {
                 this.m_ReadyToSendDelegate();
-                return;
             }
         }
         
         public void Error(ref short ErrorCode, ref string Description) {
             if ((this.m_ErrorDelegate != null)) {
                 this.m_ErrorDelegate(ref ErrorCode, ref Description);
-                return;
             }
         }
         
         public void Dont(ref short OptionCode) {
             if ((this.m_DontDelegate != null)) {
                 this.m_DontDelegate(ref OptionCode);
-                return;
             }
         }
         
         public void Do(ref short OptionCode) {
             if ((this.m_DoDelegate != null)) {
                 this.m_DoDelegate(ref OptionCode);
-                return;
             }
         }
         
         public void Disconnected(ref short StatusCode, ref string Description) {
             if ((this.m_DisconnectedDelegate != null)) {
                 this.m_DisconnectedDelegate(ref StatusCode, ref Description);
-                return;
             }
         }
         
         public void DataIn(ref string Text) {
             if ((this.m_DataInDelegate != null)) {
                 this.m_DataInDelegate(ref Text);
-                return;
             }
         }
         
         public void Connected(ref short StatusCode, ref string Description) {
             if ((this.m_ConnectedDelegate != null)) {
                 this.m_ConnectedDelegate(ref StatusCode, ref Description);
-                return;
             }
         }
         
         public void Command(ref short CommandCode) {
             if ((this.m_CommandDelegate != null)) {
                 this.m_CommandDelegate(ref CommandCode);
-                return;
             }
         }
         #endregion
